@@ -1,0 +1,546 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using System;
+
+public partial class GUIController : MonoBehaviour
+{
+    /// <summary>
+    /// Swipe start and end in screen pixels; only the x values decide whether a swipe fires.
+    /// </summary>
+    private float xStart; //Wo der Finger beginnt zu lesen
+    private float xEnd; // Wo der Finger endet zu lesen
+    private float yStart;
+    private float yEnd;
+    /// <summary>
+    /// currentWitz indexes hauptArray[currentArray]. Both are saved to PlayerPrefs and restored in
+    /// Start, so they must stay in range for the loaded arrays.
+    /// </summary>
+    public int currentWitz;
+    public int currentArray;
+
+    //Plugin-Klasse um auf Java Methoden zugreifen zu können
+    public Plugin plugin;
+
+    //Mit seinen eigenen Funktionen werden die Ads geladen und gezeigt
+    public LoadAdAtCount laac;
+
+    //0 bedeutet aus / 1 bedeutet an
+    public int ttsChecked;
+    //Holt die Variable die eingestellt wurde
+    public float ttsSpeed;
+
+
+    //Text-Objekte
+    public Text kartegorieUndWitz; // Kartegorie und Witz
+    public Text ttsSpeedStatus; // Wert des ListenToggles
+    public Text schriftGr; //Wert des Schriftgrößeeinstellers
+    public Text witzeText; // Die Fläche mit den Witzen
+    public Scrollbar scrollbar;
+
+    //GameObject für das Einstellungs Menu
+    public GameObject anpassungsMenu;
+
+    //Text-Objekt für die lesbaren Anzeige ob TTS an oder aus ist
+    public Text ttsToggleText;
+
+    //Farben der Toggle-Anzeige
+    public Color green;
+    public Color red;
+
+    public GameObject categoryMenu; // PopUpMenu für die Kartegorien
+
+    /// <summary>
+    /// Lets one touch turn only one page. A swipe clears it, and lifting the finger sets it again.
+    /// </summary>
+    private bool sendCall; // Hilfsvariable um zu schauen ob die Aktion noch nicht gemacht wurde
+
+    //Arrays für die versaute Version
+    private static string[] Hipster;
+    private static string[] Auto;
+    private static string[] Fussball;
+    private static string[] Bier;
+    private static string[] Party;
+    private static string[] Detektiv;
+    private static string[] Studenten;
+    private static string[] Schule;
+    private static string[] Arzt;
+    private static string[] Soldaten;
+    private static string[] Kinder;
+    private static string[] Halloween;
+    private static string[] Tiere;
+    private static string[] Weihnachten;
+    private static string[] Urlaub;
+    private static string[] Versaut;
+    private static string[] Blondine;
+    private static string[] Motorrad;
+    private static string[] Politiker;
+
+    /// <summary>
+    /// The outer index is the category number shared with GetCartegoryName and the menu buttons
+    /// (0–20). Every inner array needs at least one joke, because switching category reads index 0.
+    /// </summary>
+    private static string[][] hauptArray; // Hauptarray mit den Arrays
+
+
+    // Use this for initialization
+    void Start()
+    {
+        //ttsChecked ist der Schalter für TTS: 1 = an, 0 = aus. Steht auf 1 damit auf Start an ist
+        ttsChecked = PlayerPrefs.GetInt("ttsChecked", 1);
+        //currentArray sollte was atheisteknt vergleichbares bei dem Array-Index sein startet bei 9 damit bei start schon ein Witz aufkommt
+        currentArray = PlayerPrefs.GetInt("currentArray", 9);
+        //currentWitz steht auf 0 damit auf dem ersten Witz des Arrays gestartet wird wobei currentArray die Kartegorie bestimmt.
+        currentWitz = PlayerPrefs.GetInt("currentWitz", 0);
+        //ttsSpeed und schriftGr werden von den eigenen Einstellungen zum start geholt
+        ttsSpeed = PlayerPrefs.GetFloat("ttsSpeed", 1.0f);
+        witzeText.fontSize = PlayerPrefs.GetInt("schriftgr", 40);
+
+        //setzt den TTSToggle Knopf auf rot, falls auf onStart TTS aus ist
+        if (ttsChecked == 1)
+        {
+            ttsToggleText.color = green;
+        }
+        else
+        {
+            ttsToggleText.color = red;
+        }
+
+        // This needs currentArray and currentWitz restored first, since this line and the next
+        // index hauptArray with them.
+        UpdateCartegoryAndJoke();
+
+        //Repräsentiert den Inhalt des Joke-Arrays mit den currentVariablen
+        witzeText.text = hauptArray[currentArray][currentWitz];
+        // The settings menu is switched on only while its two labels are filled, then hidden again
+        // so the app starts with it closed.
+        anpassungsMenu.SetActive(true);
+        schriftGr.text = witzeText.fontSize.ToString();
+        ttsSpeedStatus.text = ttsSpeed.ToString();
+        anpassungsMenu.SetActive(false);
+        SetTtsSpeed(ttsSpeed);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        foreach (Touch touch in Input.touches)
+        {
+
+            // Swipes are ignored while the category menu is open, so scrolling that list doesn't
+            // turn pages.
+            if (!categoryMenu.activeInHierarchy)
+            {
+                if (touch.phase == TouchPhase.Began)
+                {
+                    xStart = touch.position.x;
+                    yStart = touch.position.y;
+                }
+
+                if (touch.phase == TouchPhase.Moved)
+                {
+                    xEnd = touch.position.x;
+                    yEnd = touch.position.y;
+
+
+                    // A horizontal move of more than 160 pixels counts as a swipe: rightwards goes
+                    // back, leftwards goes forward. Example: start at 300, now at 470 calls
+                    // Back().
+                    if (xStart + 160 < xEnd && sendCall)
+                    {
+                        print("Right Swipe");
+                        Back();
+                        sendCall = false;
+                    }
+
+                    if (xStart - 160 > xEnd && sendCall)
+                    {
+                        print("Left Swipe");
+                        Next();
+                        sendCall = false;
+                    }
+                }
+
+                if (touch.phase == TouchPhase.Ended)
+                {
+                    xStart = 0;
+                    xEnd = 0;
+                    sendCall = true;
+                }
+            } //if(!categoryMenu.activeInHeirarchy)
+        }
+    }
+
+    //Wird aufgerufen wenn die App pausiert wird
+    void OnApplicationPause()
+    {
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            // Stops any speech still running when the pause event arrives.
+            plugin.TTSStop();
+        }
+    }
+
+    public void UpdateCartegoryAndJoke()
+    {
+        // Shows a one-based position, e.g. index 0 in a category of 12 reads "1 von 12".
+        kartegorieUndWitz.text = GetCartegoryName() + "\n" + (currentWitz + 1) + " von " + hauptArray[currentArray].Length;
+    }
+
+    /// <summary>
+    /// Moves to the next joke in the current category and wraps after the last, e.g. with 5 jokes
+    /// index 4 goes to 0. Each call counts as a page turn for ads.
+    /// </summary>
+    public void Next()
+    {
+        //laac und .AdCounter() laden die Ads zum Ende jeder Seite
+        laac.AdCounter();
+
+        if (currentWitz < hauptArray[currentArray].Length - 1)
+        {
+            currentWitz++;
+        }
+        else if (currentWitz >= hauptArray[currentArray].Length - 1)
+        {
+            currentWitz = 0;
+        }
+
+        witzeText.text = hauptArray[currentArray][currentWitz];
+
+        UpdateCartegoryAndJoke();
+
+        //holt die Scrollbar nach oben beim Seitenwechsel
+        StartCoroutine(SetScrollbar());
+
+        if (ttsChecked == 1 && Application.platform == RuntimePlatform.Android)
+        {
+            plugin.Speak(hauptArray[currentArray][currentWitz]);
+        }
+        // Only the joke index is saved, because the category does not change here.
+        PlayerPrefs.SetInt("currentWitz", currentWitz);
+    }
+
+    /// <summary>
+    /// Mirror of Next: index 0 wraps to the last joke, e.g. with 5 jokes 0 goes to 4.
+    /// </summary>
+    public void Back()
+    {
+
+        //laac und .AdCounter() laden die Ads zum Ende jeder Seite
+        laac.AdCounter();
+
+        if (currentWitz > 0)
+        {
+            currentWitz--;
+        }
+        else if (currentWitz <= 0)
+        {
+            currentWitz = (hauptArray[currentArray].Length - 1);
+        }
+
+        witzeText.text = hauptArray[currentArray][currentWitz];
+
+        UpdateCartegoryAndJoke();
+
+        StartCoroutine(SetScrollbar());
+
+        if (ttsChecked == 1 && Application.platform == RuntimePlatform.Android)
+        {
+            plugin.Speak(hauptArray[currentArray][currentWitz]);
+        }
+
+        PlayerPrefs.SetInt("currentWitz", currentWitz);
+    }
+
+    public void RandomWitz()
+    {
+        laac.AdCounter();
+
+        // The int overload of Random.Range excludes the upper bound, so both picks stay within
+        // 0..Length-1.
+        currentArray = UnityEngine.Random.Range(0, hauptArray.Length);
+
+        currentWitz = UnityEngine.Random.Range(0, hauptArray[currentArray].Length);
+
+        UpdateCartegoryAndJoke();
+
+        StartCoroutine(SetScrollbar());
+
+        witzeText.text = hauptArray[currentArray][currentWitz];
+
+        if (ttsChecked == 1 && Application.platform == RuntimePlatform.Android)
+        {
+            plugin.Speak(hauptArray[currentArray][currentWitz]);
+        }
+
+        PlayerPrefs.SetInt("currentArray", currentArray);
+        PlayerPrefs.SetInt("currentWitz", currentWitz);
+
+    }
+
+    /// <summary>
+    /// kartegorie must be a valid hauptArray index; the menu passes 0–20. Always starts at the
+    /// category's first joke.
+    /// </summary>
+    public void Kategorie(int kartegorie)
+    {
+        currentArray = kartegorie;
+        currentWitz = 0;
+
+        UpdateCartegoryAndJoke();
+
+        witzeText.text = hauptArray[currentArray][currentWitz];
+
+        if (ttsChecked == 1 && Application.platform == RuntimePlatform.Android)
+        {
+            plugin.Speak(hauptArray[currentArray][currentWitz]);
+        }
+
+        //die gewählte Kategorie wird in den Speicher geschrieben
+        PlayerPrefs.SetInt("currentArray", kartegorie); //currentArray ist das array genant wird
+        PlayerPrefs.SetInt("currentWitz", currentWitz); //currentWitz ist der index des arrays der dann angezeigt wird
+
+        //schließt das Kartegorie-Menu
+        categoryMenu.SetActive(false);
+    }
+
+    /// <summary>
+    /// Reads the current joke aloud even when automatic reading is switched off.
+    /// </summary>
+    public void Vorlesen()
+    {
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            plugin.Speak(hauptArray[currentArray][currentWitz]);
+        }
+    }
+
+    /// <summary>
+    /// The parameter shadows the field of the same name, so callers keep the field in step
+    /// themselves. The value is stored on every platform.
+    /// </summary>
+    public void SetTtsSpeed(float ttsSpeed)
+    {
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            plugin.SetTtsSpeed(ttsSpeed);
+        }
+        PlayerPrefs.SetFloat("ttsSpeed", ttsSpeed);
+    }
+
+    public void TtsSpeedUp()
+    {
+
+        // Steps are 0.1 up to 10. The check runs before adding, so 9.9 still steps to 10.0 and
+        // stops there.
+        if (ttsSpeed < 10)
+        {
+            ttsSpeed = ttsSpeed + 0.1f;
+            //Hat den TTSSpeed eine komische Zahl(wie z.b 1.09999990463256 wird dies durch die .Round()-Funktion bereinigt
+            ttsSpeed = (float)Math.Round((double)ttsSpeed, 1);
+
+            SetTtsSpeed(ttsSpeed);
+            ttsSpeedStatus.text = ttsSpeed.ToString();
+        }
+    }
+
+    public void TtsSpeedDown()
+    {
+        // This compares a float to a double. 0.1f widened is slightly above 0.1, so 0.1 still
+        // steps down, and 0 is the lowest reachable speed.
+        if (ttsSpeed > 0.1)
+        {
+            ttsSpeed = ttsSpeed - 0.1f;
+            ttsSpeed = (float)Math.Round((double)ttsSpeed, 1);
+
+            SetTtsSpeed(ttsSpeed);
+            Debug.Log(ttsSpeed);
+            ttsSpeedStatus.text = ttsSpeed.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Switching off also stops speech in progress. Switching on speaks nothing until the next joke
+    /// is shown.
+    /// </summary>
+    public void TtsToggle()
+    {
+
+        if (ttsChecked == 1)
+        {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                plugin.TTSStop();
+            }
+            ttsChecked = 0;
+            ttsToggleText.color = red;
+            PlayerPrefs.SetInt("ttsChecked", 0);
+        }
+        else if (ttsChecked == 0)
+        {
+            ttsChecked = 1;
+            ttsToggleText.color = green;
+            PlayerPrefs.SetInt("ttsChecked", 1);
+
+        }
+    }
+
+    public void TextSizeUp()
+    {
+        witzeText.fontSize++;
+        schriftGr.text = witzeText.fontSize.ToString();
+        PlayerPrefs.SetInt("schriftgr", witzeText.fontSize);
+    }
+
+    public void TextSizeDown()
+    {
+        // Keeps the font size at 1 or more.
+        if (witzeText.fontSize > 1)
+        {
+            witzeText.fontSize--;
+            schriftGr.text = witzeText.fontSize.ToString();
+            PlayerPrefs.SetInt("schriftgr", witzeText.fontSize);
+        }
+    }
+
+
+    public void ShareJoke()
+    {
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            plugin.SendShare(witzeText.text);
+        }
+    }
+
+    /// <summary>
+    /// Case numbers must follow the same order as hauptArray and the KartegorieMenu buttons. Any
+    /// other index gives "Unbekannt".
+    /// </summary>
+    public string GetCartegoryName()
+    {
+        string kartegorieName;
+
+        switch (currentArray)
+        {
+            case 0:
+                kartegorieName = "Deine Mutter";
+                break;
+            case 1:
+                kartegorieName = "Hipster";
+                break;
+            case 2:
+                kartegorieName = "Auto";
+                break;
+            case 3:
+                kartegorieName = "Fussball";
+                break;
+            case 4:
+                kartegorieName = "Bier";
+                break;
+            case 5:
+                kartegorieName = "Party";
+                break;
+            case 6:
+                kartegorieName = "Büro";
+                break;
+            case 7:
+                kartegorieName = "Detektiv";
+                break;
+            case 8:
+                kartegorieName = "Studenten";
+                break;
+            case 9:
+                kartegorieName = "Schule";
+                break;
+            case 10:
+                kartegorieName = "Arzt";
+                break;
+            case 11:
+                kartegorieName = "Soldaten";
+                break;
+            case 12:
+                kartegorieName = "Kinder";
+                break;
+            case 13:
+                kartegorieName = "Halloween";
+                break;
+            case 14:
+                kartegorieName = "Tiere";
+                break;
+            case 15:
+                kartegorieName = "Weihnachten";
+                break;
+            case 16:
+                kartegorieName = "Urlaub";
+                break;
+            case 17:
+                kartegorieName = "Versaut";
+                break;
+            case 18:
+                kartegorieName = "Blondine";
+                break;
+            case 19:
+                kartegorieName = "Motorrad";
+                break;
+            case 20:
+                kartegorieName = "Politiker";
+                break;
+            default:
+                kartegorieName = "Unbekannt";
+                break;
+        }
+
+        return kartegorieName;
+    }
+
+    public void ReportJoke()
+    {
+        string kartegorieName =  GetCartegoryName();
+        var email = "support@witze-app.example";
+        var subject = "Witze App Problemmeldung";
+        // Lines break with CR LF. The whole body is percent-escaped below before it goes into the
+        // mailto link.
+        var body = "Hallo der Witz " + currentWitz + ",\r\naus der Kartegorie\"" + kartegorieName + "\"\r\n" + hauptArray[currentArray][currentWitz] + "\r\n\r\nhat folgendes Problem:\r\n\r\n";
+
+        Debug.Log("mailto:" + email + "?subject:" + subject + "&body:" + body);
+        Application.OpenURL("mailto:" + email + "?subject=" + MyEscapeURL(subject) + "&body=" + MyEscapeURL(body));
+    }
+
+    private string MyEscapeURL(string url)
+    {
+        // EscapeURL writes spaces as "+", which a mailto link does not read as a space. A literal
+        // plus is already %2B, so only spaces change, e.g. "Witze App" becomes "Witze%20App".
+        return WWW.EscapeURL(url).Replace("+", "%20");
+    }
+
+    //Gameobjects prüfen ob sie aktiv sind bevor sie aktiviert werden bzw diese Methode nach dem button-onPressed()
+    public void AnpassungsMenu()
+    {
+        if (anpassungsMenu.activeInHierarchy)
+        {
+            anpassungsMenu.SetActive(false);
+        }
+        else
+        {
+            anpassungsMenu.SetActive(true);
+        }
+    }
+
+    IEnumerator SetScrollbar()
+    {
+        // Moves to the top a moment after the new text is set. WaitForSeconds counts scaled time.
+        yield return new WaitForSeconds(0.06f);
+        scrollbar.value = 1;
+    }
+
+    //CategoryMenu
+    public void OpenCaregorys()
+    {
+        categoryMenu.SetActive(true); // CategoryMenu wird aktiviert
+    }
+    public void CloseCaregorys()
+    {
+        categoryMenu.SetActive(false); // CategoryMenu wird ausgeschaltet
+    }
+}

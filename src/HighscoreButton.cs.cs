@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HighscoreButton : MonoBehaviour 
+{
+	public string highScoreID;
+	
+	public void HighscoreList () 
+	{
+	}
+}
