@@ -1,4 +1,5 @@
 using UnityEngine;
+using AdmobAdLib;
 
 // This class loads an interstitial Ad
 public class AdmobInterstitial : MonoBehaviour 

@@ -50,11 +50,6 @@ public partial class GUIController : MonoBehaviour
 
     public GameObject categoryMenu; // PopUpMenu für die Kartegorien
 
-    /// <summary>
-    /// Lets one touch turn only one page. A swipe clears it, and lifting the finger sets it again.
-    /// </summary>
-    private bool sendCall; // Hilfsvariable um zu schauen ob die Aktion noch nicht gemacht wurde
-
     //Arrays für die versaute Version
     private static string[] Hipster;
     private static string[] Auto;

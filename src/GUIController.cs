@@ -5,31 +5,9 @@ using UnityEngine.UI;
 
 public partial class GUIController : MonoBehaviour {
 
-	public int currentWitz;
-	public int currentArray;
-	public Plugin plugin;
-	public LoadAdAtCount laac;
 	/// <summary>
-	/// Private and unserialized, so Unity never shows or saves these four; they start at zero each
-	/// run.
-	/// </summary>
-	private float xStart;
-	private float xEnd;
-	private float yStart;
-	private float yEnd;
-	/// <summary>
+	/// Lets one touch turn only one page. A swipe clears it, and lifting the finger sets it again.
 	/// Starts true rather than the default false.
 	/// </summary>
-	private bool sendCall = true;
-	public int ttsChecked;
-	public float ttsSpeed;
-	public Text kartegorieUndWitz;
-	public Text ttsSpeedStatus;
-	public Text schriftGr;
-	public Text witzeText;
-	public Scrollbar scrollbar;
-	public GameObject anpassungsMenu;
-	public Text ttsToggleText;
-	public Color green, red;
-	public GameObject categoryMenu;
+	private bool sendCall = true; // Hilfsvariable um zu schauen ob die Aktion noch nicht gemacht wurde
 }
