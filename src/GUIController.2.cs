@@ -51,31 +51,123 @@ public partial class GUIController : MonoBehaviour
     public GameObject categoryMenu; // PopUpMenu für die Kartegorien
 
     //Arrays für die versaute Version
-    private static string[] Hipster;
-    private static string[] Auto;
-    private static string[] Fussball;
-    private static string[] Bier;
-    private static string[] Party;
-    private static string[] Detektiv;
-    private static string[] Studenten;
-    private static string[] Schule;
-    private static string[] Arzt;
-    private static string[] Soldaten;
-    private static string[] Kinder;
-    private static string[] Halloween;
-    private static string[] Tiere;
-    private static string[] Weihnachten;
-    private static string[] Urlaub;
-    private static string[] Versaut;
-    private static string[] Blondine;
-    private static string[] Motorrad;
-    private static string[] Politiker;
+    private static string[] DeineMutter =
+    {
+        "Deine Mutter ist so pünktlich, dass sich die Bahn nach ihr richtet.",
+        "Deine Mutter ist so ordentlich, dass sogar ihr Staubsauger aufräumt, bevor er saugt."
+    };
+    private static string[] Hipster =
+    {
+        "Der Hipster bestellt im Café ein Wasser. „Still oder sprudelnd?“ – „Haben Sie es auch auf Vinyl?“",
+        "Warum trägt der Hipster im Winter eine Sonnenbrille? Der Schnee ist ihm zu Mainstream."
+    };
+    private static string[] Auto =
+    {
+        "Mein Auto ist so alt, dass das Navi nach dem Weg zur nächsten Pferdetränke fragt.",
+        "Fahrlehrer: „Was machen Sie bei Glatteis?“ – Fahrschüler: „Ich bleibe zu Hause und übe das Einparken im Kopf.“"
+    };
+    private static string[] Fussball =
+    {
+        "Trainer: „Warum hast du den Ball nicht abgegeben?“ – Stürmer: „Ich wollte ihn erst besser kennenlernen.“",
+        "Was sagt der Rasen nach dem Spiel? „Heute war wieder ein Tritt nach dem anderen.“"
+    };
+    private static string[] Bier =
+    {
+        "Zwei Bierflaschen treffen sich. Sagt die eine: „Du siehst heute so leer aus.“ – „Ich war gestern auf einer Feier.“",
+        "Warum ist der Bierdeckel so entspannt? Er lässt einfach alles auf sich stehen."
+    };
+    private static string[] Party =
+    {
+        "Ruft der Nachbar um Mitternacht an: „Wissen Sie, wie spät es ist?“ – „Nein, aber die Musik ist super, oder?“",
+        "Warum ist der Kühlschrank auf jeder Party beliebt? Er bleibt immer cool."
+    };
+    private static string[] Buero =
+    {
+        "Chef: „Sie kommen schon wieder zu spät!“ – „Dafür gehe ich auch früher, damit es sich ausgleicht.“",
+        "Kollegin: „Hast du meine Mail gelesen?“ – „Ja, ich antworte, sobald ich sie verstanden habe. Also nächste Woche.“"
+    };
+    private static string[] Detektiv =
+    {
+        "Der Detektiv findet am Tatort Kekskrümel. „Der Fall ist klar“, sagt er, „hier war jemand mit Hunger.“",
+        "Warum ermittelt der Detektiv am liebsten nachts? Tagsüber ist ihm alles zu offensichtlich."
+    };
+    private static string[] Studenten =
+    {
+        "Wie erkennt man Studenten in der Bibliothek? Sie schlafen besonders leise.",
+        "Student zum Vermieter: „Die Miete kommt nächsten Monat.“ – „Das sagten Sie letzten Monat auch.“ – „Sehen Sie, ich halte Wort.“"
+    };
+    private static string[] Schule =
+    {
+        "Lehrerin: „Warum ist deine Hausaufgabe so kurz?“ – Paul: „Ich habe an die Umwelt gedacht und Papier gespart.“",
+        "Lehrer: „Du hast zehn Äpfel, ich nehme dir drei weg. Was hast du dann?“ – Mia: „Schlechte Laune.“",
+        "Lehrer: „Warum schaust du ständig aus dem Fenster?“ – „Im Zeugnis stand doch, ich soll mehr Weitblick zeigen.“"
+    };
+    private static string[] Arzt =
+    {
+        "Arzt: „Sie sollten mehr laufen.“ – Patient: „Ich laufe doch jeden Morgen dem Bus hinterher!“",
+        "Arzt: „Sie sollten weniger Kuchen essen.“ – „Ich esse doch nur ein Stück am Tag.“ – „Ein ganzes Blech ist kein Stück.“"
+    };
+    private static string[] Soldaten =
+    {
+        "Der Feldwebel ruft: „Alles hört auf mein Kommando!“ Fragt der Koch: „Die Nudeln auch?“",
+        "Warum tragen Soldaten Tarnkleidung? Damit sie beim Frühsport keiner findet."
+    };
+    private static string[] Kinder =
+    {
+        "Mama: „Warum ist dein Zimmer so unordentlich?“ – Tim: „Ich übe für mein Leben als Künstler.“",
+        "„Papa, warum ist der Himmel blau?“ – „Weil Grün schon die Wiese hat.“"
+    };
+    private static string[] Halloween =
+    {
+        "Warum spuken Gespenster nicht gern im Regen? Sie mögen keine nassen Laken.",
+        "Was sagt der Kürbis zur Kerze? „Du bringst mich zum Strahlen.“"
+    };
+    private static string[] Tiere =
+    {
+        "Zwei Schnecken treffen sich. „Heute schon was vor?“ – „Ja, bis zum Gartenzaun, wenn alles glatt läuft.“",
+        "Der Hund fragt die Katze: „Warum schläfst du so viel?“ – „Ich träume von einer Welt ohne Hunde.“"
+    };
+    private static string[] Weihnachten =
+    {
+        "Was sagt der Tannenbaum im Januar? „Ich bin so fertig, ich nadle nur noch.“",
+        "Oma: „Hast du dich über die Socken gefreut?“ – „Sehr, jetzt kann ich endlich die Füße hochlegen.“"
+    };
+    private static string[] Urlaub =
+    {
+        "Warum packt Papa immer drei Koffer? Einen für die Kleidung und zwei für alles, was er dann doch nicht braucht.",
+        "Gast: „Haben Sie ein Zimmer mit Meerblick?“ – Hotelier: „Ja, wenn Sie sich auf den Schrank stellen.“"
+    };
+    private static string[] Versaut =
+    {
+        "Das Ferkel kommt nach Hause. Mama Sau: „Du bist ja ganz sauber!“ – „Keine Sorge, morgen ist wieder Schlammtag.“",
+        "Was ist nach dem Kochen immer versaut? Die Küche."
+    };
+    private static string[] Blondine =
+    {
+        "Warum lacht die Blondine über Blondinenwitze? Sie versteht die Pointe schneller als der Erzähler.",
+        "Die Blondine am Bahnhof: „Wann fährt der nächste Zug?“ – „In zehn Minuten.“ – „Schön, dann habe ich noch Zeit, ihn zu verpassen.“"
+    };
+    private static string[] Motorrad =
+    {
+        "Der Motorradfahrer zum Mechaniker: „Mein Motorrad macht so komische Geräusche.“ – „Das nennt man Motor.“",
+        "Warum hat das Motorrad nie Stress? Es bleibt auf zwei Rädern immer im Gleichgewicht."
+    };
+    private static string[] Politiker =
+    {
+        "Der Politiker verspricht: „Nach der Wahl wird alles besser!“ Ruft einer aus dem Publikum: „Auch Ihre Versprechen?“",
+        "Was ist der Unterschied zwischen einem Politiker und dem Wetterbericht? Der Wetterbericht gibt zu, wenn er danebenlag."
+    };
 
     /// <summary>
     /// The outer index is the category number shared with GetCartegoryName and the menu buttons
     /// (0–20). Every inner array needs at least one joke, because switching category reads index 0.
     /// </summary>
-    private static string[][] hauptArray; // Hauptarray mit den Arrays
+    private static string[][] hauptArray = // Hauptarray mit den Arrays
+    {
+        DeineMutter, Hipster, Auto, Fussball, Bier, Party, Buero,
+        Detektiv, Studenten, Schule, Arzt, Soldaten, Kinder, Halloween,
+        Tiere, Weihnachten, Urlaub, Versaut, Blondine, Motorrad, Politiker
+    };
 
 
     // Use this for initialization
