@@ -45,6 +45,7 @@ public class Menu : MonoBehaviour
 	void Awake()
 	{
 		maxFPS = PlayerPrefs.GetInt("maxFPS", 60);
+		showFPS = PlayerPrefs.GetInt("showFPS", 0) == 1;
 		// vSync must be off, or the target frame rate set next is ignored.
 		QualitySettings.vSyncCount = 0;
 		Application.targetFrameRate = maxFPS;

@@ -81,7 +81,7 @@ namespace UnityEngine
 		}
 
 		internal static List<MonoBehaviour> Live() =>
-			Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 
 		static bool IsLive(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
 
@@ -111,12 +111,14 @@ namespace UnityEngine
 			FrameCount++;
 			Loaded = false;
 			Now += Time.deltaTime;
-			foreach (var b in Live())
-				if (!b.started && IsLive(b))
-				{
-					b.started = true;
-					Call(b, "Start");
-				}
+			List<MonoBehaviour> fresh;
+			while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
+				foreach (var b in fresh)
+					if (!b.started && IsLive(b))
+					{
+						b.started = true;
+						Call(b, "Start");
+					}
 			foreach (var b in Live())
 				if (b.started && IsLive(b))
 					Call(b, "Update");
