@@ -149,6 +149,50 @@ static class Scenes
 
 	static void MainScene()
 	{
+		// Before GUIController, whose Start calls the Java classes that Plugin's Start makes.
+		var plugin = Obj("Plugin").AddComponent<Plugin>();
+		var laac = Obj("LoadAdAtCount").AddComponent<LoadAdAtCount>();
+		laac.countsNeeded = 3;
+		var background = Obj("Background");
+		background.AddComponent<GUITexture>();
+		var backgrounds = background.AddComponent<Background>();
+		backgrounds.background = Enumerable.Range(0, 21).Select(i => Art("hintergrund" + i)).ToArray();
+
+		var gui = Obj("GUIController").AddComponent<GUIController>();
+		gui.plugin = plugin;
+		gui.laac = laac;
+		gui.kartegorieUndWitz = Label("KartegorieUndWitz", null, null);
+		gui.witzeText = Label("WitzeText", null, null);
+		gui.scrollbar = Obj("Scrollbar").AddComponent<Scrollbar>();
+		gui.scrollbar.value = 1;
+		gui.ttsToggleText = Label("TtsToggle", null, "Vorlesen");
+		gui.green = Color.green;
+		gui.red = Color.red;
+		gui.anpassungsMenu = Obj("AnpassungsMenu", null, false);
+		gui.schriftGr = Label("SchriftGr", gui.anpassungsMenu, null);
+		gui.ttsSpeedStatus = Label("TtsSpeed", gui.anpassungsMenu, null);
+		gui.categoryMenu = Obj("CategoryMenu", null, false);
+		Label("CategoryMenuTitel", gui.categoryMenu, "Kategorien");
+		backgrounds.guicontroller = gui;
+
+		Button("Next").AddComponent<Next>().guiController = gui;
+		Button("Back").AddComponent<Back>().guiController = gui;
+		Button("Zufall").AddComponent<Zufall>().guiController = gui;
+		Button("ButtonSpeak").AddComponent<ButtonSpeak>().tts = plugin;
+		var categories = Button("KartegorieMenu").AddComponent<KartegorieMenu>();
+		categories.guicontroller = gui;
+		categories.windowWidth = 900;
+		categories.windowHeight = 1700;
+		categories.style = new GUIStyle { fontSize = 60 };
+		categories.scrollviewPlacer = new Rect(0, 0, 900, 1500);
+		categories.WidthHeight = new Vector2(900, 1500);
+
+		Obj("AdmobInterstitial").AddComponent<AdmobInterstitial>();
+		var prompt = Obj("RatePrompt", null, false);
+		Translated("RatePromptTitel", prompt, "Bewerten");
+		var rateApp = Obj("RateApp").AddComponent<RateApp>();
+		rateApp.ga = prompt;
+		rateApp.url = "market://details?id=de.allera.witze";
 		Obj("BackButton").AddComponent<BackButton>();
 	}
 }

@@ -434,9 +434,9 @@ public partial class GUIController : MonoBehaviour
 
     public void TtsSpeedDown()
     {
-        // This compares a float to a double. 0.1f widened is slightly above 0.1, so 0.1 still
-        // steps down, and 0 is the lowest reachable speed.
-        if (ttsSpeed > 0.1)
+        // Steps are 0.1 down to 0.1, which is kept, as TtsSpeedUp keeps 10. The bound is a float,
+        // since 0.1f widened to a double is slightly above 0.1 and would still step down to 0.
+        if (ttsSpeed > 0.1f)
         {
             ttsSpeed = ttsSpeed - 0.1f;
             ttsSpeed = (float)Math.Round((double)ttsSpeed, 1);

@@ -59,7 +59,7 @@ public class KartegorieMenu : MonoBehaviour {
         if (!showMenu)
         {
             showMenu = true;
-            // Game time is frozen while the menu shows and restored when it is toggled closed.
+            // Game time is frozen while the menu shows and restored whenever it closes.
             Time.timeScale = 0;
         }
         else if (showMenu)
@@ -199,6 +199,12 @@ public class KartegorieMenu : MonoBehaviour {
 			GUILayout.EndScrollView();
 
         GUI.EndGroup();
+
+        // A category picked above has closed the menu, so game time comes back.
+        if (!showMenu)
+        {
+            Time.timeScale = 1;
+        }
 
         // Closing here also restores Time.timeScale.
         if (GUILayout.Button("Schließen",style))
