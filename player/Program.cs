@@ -62,20 +62,22 @@ public static class Program
 
 	static void Command(string verb, string rest)
 	{
+		var words = rest.Split(' ');
 		switch (verb)
 		{
 			case "tap":
 				Tap(Find(rest));
 				break;
 			case "click":
-				Click(rest.Split(' ')[0], rest.Contains(' ') ? rest.Split(' ')[1] : null);
+				Click(words[0], words.Length > 1 ? words[1] : null);
 				break;
 			case "slide":
-				var target = Find(rest.Split(' ')[0]);
-				if (target.GetComponent<Slider>() != null)
-					target.GetComponent<Slider>().value = Number(rest.Split(' ')[1]);
+				var target = Find(words[0]);
+				var slider = target.GetComponent<Slider>();
+				if (slider != null)
+					slider.value = Number(words[1]);
 				else
-					target.GetComponent<Scrollbar>().value = Number(rest.Split(' ')[1]);
+					target.GetComponent<Scrollbar>().value = Number(words[1]);
 				if (Scenes.Wired.TryGetValue(target, out var wired))
 					wired();
 				Frame();
@@ -98,7 +100,7 @@ public static class Program
 				Frame();
 				break;
 			case "wait":
-				Frames((int)Math.Round(Number(rest) * (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60)));
+				Frames((int)Math.Round(Number(rest) * Time.frameRate));
 				break;
 			case "pause":
 				foreach (var b in Engine.Live())

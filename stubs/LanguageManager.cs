@@ -25,7 +25,7 @@ namespace SmartLocalization
 		public string GetSupportedSystemLanguageCode()
 		{
 			var culture = CultureInfo.CurrentCulture;
-			return new[] { culture.Name, culture.TwoLetterISOLanguageName }.FirstOrDefault(c => c != "" && File.Exists(FileOf(c))) ?? "en";
+			return new[] { culture.Name, culture.TwoLetterISOLanguageName }.FirstOrDefault(c => File.Exists(FileOf(c))) ?? "en";
 		}
 
 		public void ChangeLanguage(string languageCode)

@@ -13,8 +13,11 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 
-		/// <summary>Scaled seconds a frame at the target frame rate, 60 where none is set.</summary>
-		public static float deltaTime => timeScale / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+		/// <summary>Frames a second: the target frame rate, 60 where none is set.</summary>
+		internal static int frameRate => Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
+
+		/// <summary>Scaled seconds a frame.</summary>
+		public static float deltaTime => timeScale / frameRate;
 
 		public static float time => (float)Engine.Now;
 	}

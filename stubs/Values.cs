@@ -22,7 +22,7 @@ namespace UnityEngine
 		public static Color green => new Color(0, 1, 0);
 
 		public override string ToString() =>
-			Equals(red) ? "red" : Equals(yellow) ? "yellow" : Equals(green) ? "green" : Equals(white) ? "white"
+			Equals(red) ? "red" : Equals(yellow) ? "yellow" : Equals(green) ? "green"
 			: string.Format(CultureInfo.InvariantCulture, "RGBA({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r, g, b, a);
 	}
 
