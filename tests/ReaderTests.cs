@@ -8,10 +8,15 @@ public class ReaderTests : PlayerTest
 		"Detektiv", "Studenten", "Schule", "Arzt", "Soldaten", "Kinder", "Halloween", "Tiere", "Weihnachten",
 		"Urlaub", "Versaut", "Blondine", "Motorrad", "Politiker" };
 
+	static readonly string[] IntoReader = { "tap StartButton", "wait 0.6" };
+
 	/// <summary>A first start: consent given, the start button tapped, then the commands in the
 	/// reader; the parts for the commands come first.</summary>
-	string[] Reader(params string[] commands) =>
-		Menu(new[] { "tap StartButton", "wait 0.6" }.Concat(commands).ToArray()).Skip(4).ToArray();
+	string[] Reader(params string[] commands) => Menu(IntoReader.Concat(commands).ToArray()).Skip(4).ToArray();
+
+	/// <summary>A later start, straight into the reader: its first screen, then a part for each
+	/// command.</summary>
+	string[] ReaderAgain(params string[] commands) => Start(IntoReader.Concat(commands).ToArray()).Skip(2).ToArray();
 
 	static string Header(string screen) => Regex.Match(screen, "KartegorieUndWitz: (.*)").Groups[1].Value;
 
@@ -23,7 +28,7 @@ public class ReaderTests : PlayerTest
 		Assert.Equal(new[] { "Schule / 2 von 3", "Schule / 3 von 3", "Schule / 1 von 3", "Schule / 3 von 3",
 			"Schule / 2 von 3", "Schule / 3 von 3", "Schule / 2 von 3" }, run.Take(7).Select(Header));
 		Assert.Contains("Scrollbar: 1", run[9]);
-		Assert.Equal("Schule / 3 von 3", Header(Start("tap StartButton", "wait 0.6")[2]));
+		Assert.Equal("Schule / 3 von 3", Header(ReaderAgain()[0]));
 	}
 
 	[Fact]
@@ -32,8 +37,7 @@ public class ReaderTests : PlayerTest
 		var first = Menu("tap StartButton", "wait 0.6")[3];
 		Assert.Equal("Schule / 1 von 3", Header(first));
 		Assert.Contains("WitzeText: Lehrerin: „Warum ist deine Hausaufgabe so kurz?“", first);
-		var run = Start(Enumerable.Range(0, 21).Select(n => "click GUIController.Kategorie " + n).Prepend("wait 0.6")
-			.Prepend("tap StartButton").ToArray()).Skip(3).ToArray();
+		var run = ReaderAgain(Enumerable.Range(0, 21).Select(n => "click GUIController.Kategorie " + n).ToArray()).Skip(1).ToArray();
 		Assert.Equal(Names.Select(name => name + " / 1 von " + (name == "Schule" ? 3 : 2)), run.Select(Header));
 		Assert.All(run, screen => Assert.Matches("WitzeText: .{20,}", screen));
 	}
@@ -44,7 +48,7 @@ public class ReaderTests : PlayerTest
 		var run = Reader("tap Zufall");
 		var header = Header(run[0]);
 		Assert.Matches("^(" + string.Join("|", Names) + ") / [1-3] von [23]$", header);
-		Assert.Equal(header, Header(Start("tap StartButton", "wait 0.6")[2]));
+		Assert.Equal(header, Header(ReaderAgain()[0]));
 	}
 
 	[Fact]
@@ -92,7 +96,7 @@ public class ReaderTests : PlayerTest
 		Assert.Contains("TtsSpeed: 1,1", run[6]);
 		Assert.Contains("TTSSpeak(\"Nubfilter Aktiviert.", run[7]);
 		Assert.Contains("TTSStop()", run[8]);
-		Assert.Contains("SetTtsSpeed(1.1)", Start("tap StartButton", "wait 0.6")[2]);
+		Assert.Contains("SetTtsSpeed(1.1)", ReaderAgain()[0]);
 	}
 
 	[Fact]
@@ -117,7 +121,7 @@ public class ReaderTests : PlayerTest
 		Assert.Contains("SchriftGr: 41", run[1]);
 		Assert.Contains("SchriftGr: 1", run[41]);
 		Assert.DoesNotContain("SchriftGr", run[42]);
-		Assert.Contains("SchriftGr: 1", Start("tap StartButton", "wait 0.6", "click GUIController.AnpassungsMenu")[3]);
+		Assert.Contains("SchriftGr: 1", ReaderAgain("click GUIController.AnpassungsMenu")[1]);
 	}
 
 	[Fact]
@@ -158,17 +162,16 @@ public class ReaderTests : PlayerTest
 	[Fact]
 	public void RatePromptShowsOnceTheCountPassesThreeUntilTheStoreIsOpened()
 	{
-		string[] Visit(params string[] commands) =>
-			Start(new[] { "tap StartButton", "wait 0.6" }.Concat(commands).Append("key Backspace").ToArray());
+		string[] Visit(params string[] commands) => ReaderAgain(commands.Append("key Backspace").ToArray());
 		Menu();
-		Assert.DoesNotContain("RatePromptTitel", Visit()[2]);
-		Assert.DoesNotContain("RatePromptTitel", Visit()[2]);
+		Assert.DoesNotContain("RatePromptTitel", Visit()[0]);
+		Assert.DoesNotContain("RatePromptTitel", Visit()[0]);
 		var shown = Visit("click RateApp.DisableGameobject");
-		Assert.Contains("RatePromptTitel: Gefällt dir die App? Bitte bewerte sie!", shown[2]);
-		Assert.DoesNotContain("RatePromptTitel", shown[3]);
+		Assert.Contains("RatePromptTitel: Gefällt dir die App? Bitte bewerte sie!", shown[0]);
+		Assert.DoesNotContain("RatePromptTitel", shown[1]);
 		var rated = Visit("click RateApp.OpenStorePage");
-		Assert.Contains("OpenURL market://details?id=de.allera.witze", rated[3]);
-		Assert.DoesNotContain("RatePromptTitel", rated[3]);
-		Assert.DoesNotContain("RatePromptTitel", Visit()[2]);
+		Assert.Contains("OpenURL market://details?id=de.allera.witze", rated[1]);
+		Assert.DoesNotContain("RatePromptTitel", rated[1]);
+		Assert.DoesNotContain("RatePromptTitel", Visit()[0]);
 	}
 }
