@@ -90,8 +90,12 @@ public static class Program
 				break;
 			case "key":
 				var key = Enum.Parse<KeyCode>(rest);
-				Input.held.Add(key);
-				Frame();
+				// Held for three frames, as a finger holds a key, then released.
+				for (int i = 0; i < 3; i++)
+				{
+					Input.held.Add(key);
+					Frame();
+				}
 				Input.released.Add(key);
 				Frame();
 				break;

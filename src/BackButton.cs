@@ -5,7 +5,7 @@ public class BackButton : MonoBehaviour
 {
 	void Update () 
 	{
-		if(Input.GetKey(KeyCode.Backspace))
+		if(Input.GetKeyUp(KeyCode.Backspace))
 		{
 			// Index 1 quits, higher indices return to 1, and index 0 ignores the key.
 			if(SceneManager.GetActiveScene().buildIndex == 1) 
