@@ -24,4 +24,13 @@ public class GetTranslatedString : MonoBehaviour
         text = gameObject.GetComponent<Text>();
         text.text = thisLanguageManager.GetTextValue(getString);
     }
+
+    // The language manager outlives the scene, so the handler goes with this object.
+    void OnDestroy()
+    {
+        if (thisLanguageManager != null)
+        {
+            thisLanguageManager.OnChangeLanguage -= HandleOnChangeLanguage;
+        }
+    }
 }

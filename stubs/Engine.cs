@@ -50,8 +50,8 @@ namespace UnityEngine
 
 		internal static void LoadScene(int index)
 		{
-			foreach (var o in Objects)
-				o.destroyed = true;
+			foreach (var o in Objects.ToList())
+				Destroy(o);
 			Objects.Clear();
 			Coroutines.Clear();
 			Scene = index;
@@ -80,10 +80,18 @@ namespace UnityEngine
 				}
 		}
 
+		/// <summary>OnDestroy on the scripts that have woken, then the object is gone.</summary>
+		internal static void Destroy(GameObject o)
+		{
+			foreach (var b in o.components.OfType<MonoBehaviour>().Where(b => b.awoken).ToList())
+				Call(b, "OnDestroy");
+			o.destroyed = true;
+		}
+
 		internal static List<MonoBehaviour> Live() =>
 			Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 
-		static bool IsLive(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
+		static bool IsLive(MonoBehaviour b) => b.enabled && b.holder.activeInHierarchy;
 
 		internal static object Call(MonoBehaviour b, string message, params object[] args)
 		{
@@ -175,7 +183,7 @@ namespace UnityEngine
 		internal static void StopInactive()
 		{
 			foreach (var c in Coroutines)
-				if (!c.owner.gameObject.activeInHierarchy)
+				if (!c.owner.holder.activeInHierarchy)
 					c.done = true;
 		}
 	}

@@ -17,6 +17,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
+			if (o is GameObject g)
+				Engine.Destroy(g);
 			o.destroyed = true;
 			Engine.Objects.Remove(o as GameObject);
 			Engine.StopInactive();
@@ -65,7 +67,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var c = new T { gameObject = this, name = name };
+			var c = new T { holder = this, name = name };
 			components.Add(c);
 			return c;
 		}
@@ -73,7 +75,11 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		public GameObject gameObject { get; internal set; }
+		internal GameObject holder;
+
+		/// <summary>As in Unity, a destroyed object's scripts can no longer reach it.</summary>
+		public GameObject gameObject => holder.destroyed
+			? throw new MissingReferenceException("The object of type " + GetType().Name + " has been destroyed") : holder;
 
 		public string tag => gameObject.tag;
 
@@ -92,6 +98,11 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
 		public static void print(object message) => Debug.Log(message);
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class Coroutine

@@ -174,6 +174,7 @@ public class MenuTests : PlayerTest
 		var run = Menu("tap StartButton", "wait 0.6", "key Backspace", "key Backspace");
 		Assert.Contains("LoadScene 1\nScene 1 menu", run[4]);
 		Assert.DoesNotContain("Quit", run[4]);
+		Assert.DoesNotContain("Exception", run[4]);
 		Assert.Contains("Quit", run[5]);
 	}
 
