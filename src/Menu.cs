@@ -91,10 +91,10 @@ public class Menu : MonoBehaviour
 			{
 				systemLanguage = "de";
 			}
-		}
-		else if (systemLanguage != "de")
-		{
-			systemLanguage = "en";
+			else if (systemLanguage != "de")
+			{
+				systemLanguage = "en";
+			}
 		}
 
 		//Sprache speichern

@@ -21,11 +21,11 @@ namespace SmartLocalization
 
 		static string FileOf(string code) => Path.Combine(AppContext.BaseDirectory, "Localization", code + ".txt");
 
-		/// <summary>The system's language where the game has texts for it, else the default, en.</summary>
+		/// <summary>The system's language where the game has texts for it, else empty.</summary>
 		public string GetSupportedSystemLanguageCode()
 		{
 			var culture = CultureInfo.CurrentCulture;
-			return new[] { culture.Name, culture.TwoLetterISOLanguageName }.FirstOrDefault(c => File.Exists(FileOf(c))) ?? "en";
+			return new[] { culture.Name, culture.TwoLetterISOLanguageName }.FirstOrDefault(c => File.Exists(FileOf(c))) ?? "";
 		}
 
 		public void ChangeLanguage(string languageCode)

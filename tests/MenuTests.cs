@@ -79,7 +79,9 @@ public class MenuTests : PlayerTest
 	{
 		Assert.Contains("Titel: Witze", StartIn("de-AT", "click DatenschutzScene.Accept")[1]);
 		Assert.Contains("Titel: Jokes", StartIn("en-US")[0]);
-		Assert.Contains("Titel: Jokes", StartIn("fr-FR")[0]);
+		var french = StartIn("fr-FR", "click Menu.ChangeLanguage");
+		Assert.Contains("Titel: Jokes", french[0]);
+		Assert.Contains("Titel: Witze", french[1]);
 	}
 
 	[Fact]
