@@ -76,6 +76,8 @@ public class GuiTools : MonoBehaviour {
     {
         if (startAtStart)
         {
+            // Go alone fades, after executionWait, so the fade that OnEnable started stops here.
+            StopAllCoroutines();
             StartCoroutine(Go());
         }
 

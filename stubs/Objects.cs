@@ -97,6 +97,8 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
+		public void StopAllCoroutines() => Engine.Coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true);
+
 		public static void print(object message) => Debug.Log(message);
 	}
 
