@@ -70,9 +70,8 @@ public class Menu : MonoBehaviour
 	{
 		thisLanguageManager = LanguageManager.Instance;
 
-		// The stored language is cleared on every start, so the system language is always detected
-		// again.
-		PlayerPrefs.SetString("language", "");
+		// A stored language is kept; only without one is the system language detected.
+		systemLanguage = PlayerPrefs.GetString("language");
 
 		Debug.Log ("Sprache erkannt: " + thisLanguageManager.GetSupportedSystemLanguageCode());
 

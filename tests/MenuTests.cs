@@ -78,10 +78,12 @@ public class MenuTests : PlayerTest
 	public void GermanSystemsGetGermanAndOthersEnglish()
 	{
 		Assert.Contains("Titel: Witze", StartIn("de-AT", "click DatenschutzScene.Accept")[1]);
-		Assert.Contains("Titel: Jokes", StartIn("en-US")[0]);
-		var french = StartIn("fr-FR", "click Menu.ChangeLanguage");
-		Assert.Contains("Titel: Jokes", french[0]);
-		Assert.Contains("Titel: Witze", french[1]);
+		System.IO.File.Delete(prefs);
+		Assert.Contains("Titel: Jokes", StartIn("en-US", "click DatenschutzScene.Accept")[1]);
+		System.IO.File.Delete(prefs);
+		var french = StartIn("fr-FR", "click DatenschutzScene.Accept", "click Menu.ChangeLanguage");
+		Assert.Contains("Titel: Jokes", french[1]);
+		Assert.Contains("Titel: Witze", french[2]);
 	}
 
 	[Fact]
