@@ -11,13 +11,7 @@ public class OpenUrl : MonoBehaviour
 	public void OpenUrlAndCloseThis () 
 	{
 		Application.OpenURL(url);
-		if(ga != null)
-		{
-			ga.SetActive(false);
-		}
-		else {
-			gameObject.SetActive(false);
-		}
+		gameObject.SetActive(false);
 	}
 
 	public void OpenUrlAndCloseOther () 
