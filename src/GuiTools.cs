@@ -210,7 +210,8 @@ public class GuiTools : MonoBehaviour {
 
     /// <summary>
     /// t goes from 0 toward 1 at speed 1/time per second of scaled deltaTime, so fadeDuration 5
-    /// gives 0.2 and about five seconds. With Time.timeScale at 0 the fade halts.
+    /// gives 0.2 and about five seconds. With Time.timeScale at 0 the fade halts. As t stops
+    /// short of 1, endLevel is set once the loop ends.
     /// </summary>
     IEnumerator Fade(float startLevel, float endLevel, float time)
     {
@@ -226,6 +227,7 @@ public class GuiTools : MonoBehaviour {
                 yield return 0;
 
             }
+            GetComponent<GUITexture>().color = new Color(GetComponent<GUITexture>().color.r, GetComponent<GUITexture>().color.g, GetComponent<GUITexture>().color.b, endLevel);
         }
 
         if (modus.ToString() == mode.Text.ToString())
@@ -237,6 +239,7 @@ public class GuiTools : MonoBehaviour {
                 yield return 0;
 
             }
+            text.color = new Color(text.color.r, text.color.g, text.color.b, endLevel);
         }
 
         if (modus.ToString() == mode.Image.ToString())
@@ -248,6 +251,7 @@ public class GuiTools : MonoBehaviour {
                 yield return 0;
 
             }
+            image.color = new Color(image.color.r, image.color.g, image.color.b, endLevel);
         }
 
        
