@@ -31,7 +31,8 @@ public class KartegorieMenu : MonoBehaviour {
 
     void Update()
     {
-        foreach (Touch touch in Input.touches)
+        // The first finger's drag scrolls once a frame, however many fingers touch.
+        if (Input.touchCount > 0)
         {
             if (showMenu)
             {

@@ -42,6 +42,8 @@ namespace UnityEngine
 
 		public static Touch[] touches => current;
 
+		public static int touchCount => current.Length;
+
 		public static Touch GetTouch(int index) => current[index];
 
 		public static bool GetKey(KeyCode key) => held.Contains(key);
