@@ -90,7 +90,7 @@ public class Menu : MonoBehaviour
 			{
 				systemLanguage = "de";
 			}
-			else if (systemLanguage != "de")
+			else
 			{
 				systemLanguage = "en";
 			}
