@@ -425,7 +425,7 @@ public partial class GUIController : MonoBehaviour
         {
             ttsSpeed = ttsSpeed + 0.1f;
             //Hat den TTSSpeed eine komische Zahl(wie z.b 1.09999990463256 wird dies durch die .Round()-Funktion bereinigt
-            ttsSpeed = (float)Math.Round((double)ttsSpeed, 1);
+            ttsSpeed = (float)Math.Round(ttsSpeed, 1);
 
             SetTtsSpeed(ttsSpeed);
             ttsSpeedStatus.text = ttsSpeed.ToString();
@@ -439,7 +439,7 @@ public partial class GUIController : MonoBehaviour
         if (ttsSpeed > 0.1f)
         {
             ttsSpeed = ttsSpeed - 0.1f;
-            ttsSpeed = (float)Math.Round((double)ttsSpeed, 1);
+            ttsSpeed = (float)Math.Round(ttsSpeed, 1);
 
             SetTtsSpeed(ttsSpeed);
             Debug.Log(ttsSpeed);
