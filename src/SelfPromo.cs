@@ -8,7 +8,7 @@ public class SelfPromo : MonoBehaviour
 	public void Button (bool open) 
 	{
 		// The object is hidden either way. open only adds opening url.
-		gameObject.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		if(open)
 		{
 			gameObject.SetActive(false);
