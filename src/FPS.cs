@@ -32,9 +32,7 @@ public class FPS : MonoBehaviour
 			if(timeleft <= 0.0)
 			{
 				float fps = accum/frames;
-				string format = string.Format("FPS:\n{0:F1}",fps);
-
-				text.text=format;
+				text.text = string.Format("FPS:\n{0:F1}",fps);
 
 				// Below 23 is red, 23 to under 30 is yellow, and 30 or more is green.
 				if(fps < 23)

@@ -583,12 +583,11 @@ public partial class GUIController : MonoBehaviour
 
     public void ReportJoke()
     {
-        string kartegorieName =  GetCartegoryName();
         var email = "support@witze-app.example";
         var subject = "Witze App Problemmeldung";
         // Lines break with CR LF. The whole body is percent-escaped below before it goes into the
         // mailto link.
-        var body = "Hallo der Witz " + currentWitz + ",\r\naus der Kartegorie\"" + kartegorieName + "\"\r\n" + hauptArray[currentArray][currentWitz] + "\r\n\r\nhat folgendes Problem:\r\n\r\n";
+        var body = "Hallo der Witz " + currentWitz + ",\r\naus der Kartegorie\"" + GetCartegoryName() + "\"\r\n" + hauptArray[currentArray][currentWitz] + "\r\n\r\nhat folgendes Problem:\r\n\r\n";
 
         Debug.Log("mailto:" + email + "?subject:" + subject + "&body:" + body);
         Application.OpenURL("mailto:" + email + "?subject=" + MyEscapeURL(subject) + "&body=" + MyEscapeURL(body));
